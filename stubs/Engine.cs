@@ -13,7 +13,6 @@ namespace UnityEngine
 		public const float step = 0.02f;
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<GameObject> destroyed = new List<GameObject>();
-		internal static bool building;
 		internal static string sceneToLoad;
 		static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -41,9 +40,7 @@ namespace UnityEngine
 			scene.Clear();
 			Physics2D.overlaps.Clear();
 			Application.loadedLevelName = name;
-			building = true;
 			scenes[name]();
-			building = false;
 			Awake(scene.ToList());
 		}
 

@@ -44,14 +44,12 @@ namespace UnityEngine
 		public Transform transform { get { return (Transform)components[0]; } }
 		internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
-		/// <summary>host: as a scene holds it; Awake runs at once, but not while a scene is built.</summary>
+		/// <summary>host: as the scene holds it; Awake runs when the scene has been built.</summary>
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T component = new T();
 			component.gameObject = this;
 			components.Add(component);
-			if (!Engine.building && component is MonoBehaviour)
-				Engine.Call(component as MonoBehaviour, "Awake");
 			return component;
 		}
 
