@@ -29,7 +29,8 @@ namespace UnityEngine
 			return prefab;
 		}
 
-		/// <summary>Clears the scene, builds the one registered under the name, then wakes it.</summary>
+		/// <summary>Clears the scene and what it had asked for, builds the one registered under the name,
+		/// then wakes it.</summary>
 		public static void Load(string name)
 		{
 			if (!scenes.ContainsKey(name))
@@ -38,6 +39,8 @@ namespace UnityEngine
 				return;
 			}
 			scene.Clear();
+			destroyed.Clear();
+			sceneToLoad = null;
 			Physics2D.overlaps.Clear();
 			Application.loadedLevelName = name;
 			scenes[name]();
