@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.CrossPlatformInput.PlatformSpecific;
 using Xunit;
 
 // The engine's state is static.
@@ -17,5 +18,29 @@ public abstract class GameTest
 		Input.buttons.Clear();
 		Input.axes.Clear();
 		Input.mousePosition = new Vector3(800, 300, 0);
+	}
+}
+
+/// <summary>Tests that start in the first level, with the zombie at the origin.</summary>
+public abstract class LevelTest : GameTest
+{
+	protected readonly GameObject zombie;
+
+	protected LevelTest()
+	{
+		Engine.Load(level);
+		zombie = GameObject.Find("zombie");
+	}
+
+	protected void MoveTo(float x, float y)
+	{
+		zombie.transform.position = new Vector3(x, y, 0);
+		Engine.Frame();
+	}
+
+	/// <summary>A bullet at the point, flying at the angle.</summary>
+	protected GameObject Shoot(Vector3 at, float angle)
+	{
+		return Object.Instantiate(zombie.GetComponent<ShootingAndActions>().shot, at, Quaternion.AngleAxis(angle, Vector3.forward));
 	}
 }

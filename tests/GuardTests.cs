@@ -1,27 +1,17 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using UnitySampleAssets.CrossPlatformInput.PlatformSpecific;
 using Xunit;
 
-public class GuardTests : GameTest
+public class GuardTests : LevelTest
 {
-	readonly GameObject zombie, guard;
+	readonly GameObject guard;
 	readonly EnemySight sight;
 
 	public GuardTests()
 	{
-		Engine.Load(level);
-		zombie = GameObject.Find("zombie");
 		guard = GameObject.Find("guard");
 		sight = guard.GetComponent<EnemySight>();
-	}
-
-	void MoveTo(float x, float y)
-	{
-		zombie.transform.position = new Vector3(x, y, 0);
-		Engine.Frame();
 	}
 
 	[Fact]
@@ -93,7 +83,7 @@ public class GuardTests : GameTest
 	[Fact]
 	public void BulletFliesAlongItsRightAtItsSpeed()
 	{
-		GameObject bullet = UnityEngine.Object.Instantiate(guard.GetComponent<ZombieAI>().bullet, new Vector3(0, -10, 0), Quaternion.AngleAxis(90, Vector3.forward));
+		GameObject bullet = Shoot(new Vector3(0, -10, 0), 90);
 		Engine.Frame(5);
 		Assert.Equal(0, bullet.transform.position.x, 3);
 		Assert.Equal(-9, bullet.transform.position.y, 3);
@@ -103,7 +93,7 @@ public class GuardTests : GameTest
 	public void ShotCrateBreaksAndItsBlastPushesPartsButNotTheZombie()
 	{
 		MoveTo(0, 2.5f);
-		UnityEngine.Object.Instantiate(guard.GetComponent<ZombieAI>().bullet, new Vector3(0, 3.2f, 0), Quaternion.AngleAxis(90, Vector3.forward));
+		Shoot(new Vector3(0, 3.2f, 0), 90);
 		Engine.Frame(3);
 		Assert.Null(GameObject.Find("crate"));
 		Assert.NotNull(GameObject.Find("explosion(Clone)"));

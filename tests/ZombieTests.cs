@@ -4,32 +4,18 @@ using UnityEngine.UI;
 using UnitySampleAssets.CrossPlatformInput.PlatformSpecific;
 using Xunit;
 
-public class ZombieTests : GameTest
+public class ZombieTests : LevelTest
 {
-	readonly GameObject zombie;
 	readonly PlayerController player;
 
 	public ZombieTests()
 	{
-		Engine.Load(level);
-		zombie = GameObject.Find("zombie");
 		player = zombie.GetComponent<PlayerController>();
 	}
 
 	static int Count(string name)
 	{
 		return Engine.objects.Count(g => g.name == name);
-	}
-
-	GameObject Shoot(Vector3 at, float angle)
-	{
-		return UnityEngine.Object.Instantiate(player.GetComponent<ShootingAndActions>().shot, at, Quaternion.AngleAxis(angle, Vector3.forward));
-	}
-
-	void MoveTo(float x, float y)
-	{
-		zombie.transform.position = new Vector3(x, y, 0);
-		Engine.Frame();
 	}
 
 	[Fact]
