@@ -59,11 +59,17 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName)
 		{
+			if (!Broadcast(methodName))
+				System.Console.WriteLine("SendMessage " + methodName + " has no receiver!");
+		}
+
+		/// <summary>Calls the method on every script of this object; false when none has it.</summary>
+		internal bool Broadcast(string methodName, params object[] args)
+		{
 			bool received = false;
 			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList())
-				received |= Engine.Call(script, methodName);
-			if (!received)
-				System.Console.WriteLine("SendMessage " + methodName + " has no receiver!");
+				received |= Engine.Call(script, methodName, args);
+			return received;
 		}
 
 		public static GameObject Find(string name) { return Engine.scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }

@@ -80,8 +80,7 @@ namespace UnityEngine
 		static void Send(Collider2D to, string callback, Collider2D other)
 		{
 			if (to.gameObject.activeInHierarchy)
-				foreach (MonoBehaviour script in to.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Engine.Call(script, callback, other);
+				to.gameObject.Broadcast(callback, other);
 		}
 
 		/// <summary>The nearest circle on the ray within the distance whose layer is in the mask; one
