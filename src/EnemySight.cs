@@ -98,5 +98,12 @@ public class EnemySight : MonoBehaviour
 
     }
 
+    // this clears the sight once the zombie leaves the enemy's circular radius of line of sight
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.gameObject.name == "zombie")
+            playerInSight = false;
+    }
+
 
 }

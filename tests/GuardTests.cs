@@ -24,6 +24,9 @@ public class GuardTests : LevelTest
 		Assert.True(GameObject.Find("GameController").GetComponent<LastPlayerShighting>().position == zombie.transform.position);
 		Engine.Frame(30);
 		Assert.Contains(guard.GetComponent<ZombieAI>().gunShot, guard.GetComponent<AudioSource>().played);
+		// Out of its sight circle it no longer sees the zombie.
+		MoveTo(guard.transform.position.x + 6, 0);
+		Assert.False(sight.playerInSight);
 
 		// Behind the wall that runs from x = 10 to 16 at y = 3.
 		MoveTo(13.5f, 4.2f);
