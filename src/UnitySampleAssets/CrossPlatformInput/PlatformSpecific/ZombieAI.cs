@@ -14,7 +14,7 @@ public class ZombieAI : MonoBehaviour {
 	public float patrolWaitTime = 0.5f;         // time it takes for zombie to wait at each intersting place in its patrol
     private int currentWayPointIndex;           // index of current target in patrol
 	private float patrolElapsedTime;            // time it takes to traverse between the patrol range
-	private float angle2;                       // zombie's temp angle value
+	private float angle;                        // zombie's temp angle value
 	private EnemySight thisZombieSightAI;       // reference to the script that handles this zombie's sight
     /// <summary>
     /// Gates path following; cleared when shooting so the guard stops walking while it fires.
@@ -86,10 +86,10 @@ public class ZombieAI : MonoBehaviour {
 
                 // calculate angle directions between zombie chracter and human player
                 Vector2 dir = thisZombieSightAI.player.position - transform.position;
-                angle2 = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
+                angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
                 
                 // turn the zombie to face towards the human player 
-                transform.rotation = Quaternion.AngleAxis(angle2, Vector3.forward);
+                transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 
                 Shooting();
 
@@ -117,12 +117,12 @@ public class ZombieAI : MonoBehaviour {
 						currentPosition = pathToTarget[currentNodeIndex];       // update the desired loaction the zombie is supposed to go to
 				}
                 // calculate directions towards the player's position
-                Vector2 temp = currentPosition - (Vector2)transform.position;
-                angle2 = Mathf.Atan2(temp.y, temp.x) * Mathf.Rad2Deg;
+                Vector2 direction = currentPosition - (Vector2)transform.position;
+                angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
                 // rotate the zombie to face towards the player
-                transform.rotation = Quaternion.AngleAxis(angle2, Vector3.forward);
+                transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
                 // translate the zombie towards the player
-                transform.position = Vector3.MoveTowards(new Vector3(transform.position.x, transform.position.y, transform.position.z), new Vector3(currentPosition.x, currentPosition.y, transform.position.z), 6 * Time.deltaTime);
+                transform.position = Vector3.MoveTowards(transform.position, new Vector3(currentPosition.x, currentPosition.y, transform.position.z), 6 * Time.deltaTime);
         }
     }
 
@@ -188,22 +188,16 @@ public class ZombieAI : MonoBehaviour {
 
 
         // if the current position is not the destination, calculate the rotation directions 
-        // cast the waypoint location into a 3D (x, y, 0) vector for the game world
         if (currentPosition != zombiePatrolWayPoint)
         {
-            // Needs a non-empty wayPoints array; an empty one throws on index 0.
-            Vector3 patrol3e = new Vector3(wayPoints[currentWayPointIndex].position.x,
-                                           wayPoints[currentWayPointIndex].position.y,
-                                           wayPoints[currentWayPointIndex].position.z);
-
             // calculate the displacement between the current position of the zombie and an inteded target
-            Vector3 angle3 = patrol3e - gameObject.transform.position;
+            Vector3 displacement = wayPoints[currentWayPointIndex].position - gameObject.transform.position;
 
             // calculate the angle of the displacement towards the intended target
-            angle2 = Mathf.Atan2(angle3.y, angle3.x) * Mathf.Rad2Deg;
+            angle = Mathf.Atan2(displacement.y, displacement.x) * Mathf.Rad2Deg;
 
             // rotate the zombie toward the calculated directions
-            transform.rotation = Quaternion.AngleAxis(angle2, Vector3.forward);
+            transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
         }
 
         //start zombie movement
