@@ -32,7 +32,7 @@ public class PlayerHealth : MonoBehaviour {
 			// Above half the bar, red rises from 127 at full to 255 at half. Example: fill 0.75
 			// gives 127+128*0.5 = 191.
 			int rValue =(int)(127+128*((1-healthBarImage.fillAmount)/0.5f));
-			healthBarImage.color=new Color32((byte)rValue,(byte)255,(byte)0,(byte)255);
+			healthBarImage.color=new Color32((byte)rValue,255,0,255);
 
 
 		}else{
@@ -47,7 +47,7 @@ public class PlayerHealth : MonoBehaviour {
 		
 	}
 	public float getImageFillAmount(){
-		// The float casts stop integer division from giving 0.
-		return ((float)currentHealth/(float)maxHealth);
+		// The float cast stops integer division from giving 0.
+		return ((float)currentHealth/maxHealth);
 	}
 }

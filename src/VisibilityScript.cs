@@ -15,9 +15,8 @@ public class VisibilityScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector2 dir=(Vector2)(target.position-transform.position);
-		float distance;
-		distance=Vector2.Distance((Vector2)target.position,(Vector2)transform.position);
+		Vector2 dir=target.position-transform.position;
+		float distance=Vector2.Distance(target.position,transform.position);
 		// The distance limit stops the ray at the target, so objects behind it are ignored.
 		RaycastHit2D hit=Physics2D.Raycast(transform.position,dir,distance,ignoreLayerMask);
 

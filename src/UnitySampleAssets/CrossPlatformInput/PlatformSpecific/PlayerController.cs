@@ -171,7 +171,7 @@ namespace UnitySampleAssets.CrossPlatformInput.PlatformSpecific
 				footStepPrintingFrequencyElapsedTime += Time.deltaTime;
 				if(footStepPrintingFrequencyElapsedTime >= 0.3f){
 				Vector3 footPos=new Vector3(transform.position.x,transform.position.y,transform.position.z+1.0f);
-				GameObject tempFootPrint=Instantiate(footPrint,footPos,transform.rotation )as GameObject;
+				Instantiate(footPrint,footPos,transform.rotation );
 				footStepPrintingFrequencyElapsedTime= 0;
 				}
 			}else{

@@ -52,8 +52,7 @@ public class ShootingAndActions : MonoBehaviour {
 				// fireRate limits the rate of fire. The rotation is eased toward the aim
 				// direction, so the first shots can leave before the turn is complete.
 				if(Time.time > nextFire  && anim.GetBool("Reload")==false){
-				Vector3 mousePos =transform.position;
-					Vector3 relativePos = new Vector3(horizontal,vertical,0) -new Vector3(0,0,0);
+					Vector3 relativePos = new Vector3(horizontal,vertical,0);
 				Quaternion targetRotation=Quaternion.FromToRotation(transform.right,relativePos.normalized)*transform.rotation;
 				transform.rotation = Quaternion.Slerp(transform.rotation,targetRotation,Time.deltaTime*25);
 					// When this reaches 0, PlayerController forces a reload.
