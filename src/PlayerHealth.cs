@@ -17,11 +17,11 @@ public class PlayerHealth : MonoBehaviour {
 	public void updatePlayerHealth(int updateAmount){
 		currentHealth+=updateAmount;
 	
-	if (currentHealth > 100) {
-			currentHealth = 100;
+	if (currentHealth > maxHealth) {
+			currentHealth = maxHealth;
 		}
-	if (currentHealth < 0) {
-			currentHealth=0;
+	if (currentHealth < minHealth) {
+			currentHealth=minHealth;
 		}
 		updateHealthBar();
 	}

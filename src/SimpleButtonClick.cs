@@ -31,8 +31,8 @@ public class SimpleButtonClick : MonoBehaviour {
 	public void loadNextLevel(){
 		lastTriedLevelID=PlayerPrefs.GetInt("LAST_TRIED_LEVEL_SERIAL");
 		lastTriedLevelID++;
-		// Wraps after the last of the 8 levels: 7 becomes 0. The list must stay 8 entries long.
-		lastTriedLevelID=lastTriedLevelID%8;
+		// Wraps after the last of the 8 levels: 7 becomes 0.
+		lastTriedLevelID=lastTriedLevelID%allLevelsName.Length;
 		PlayerPrefs.SetInt("LAST_TRIED_LEVEL_SERIAL",lastTriedLevelID);
 		Application.LoadLevel(allLevelsName[lastTriedLevelID]);
 	}
